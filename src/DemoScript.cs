@@ -1,7 +1,6 @@
 using SDK.Api;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 /// <summary>
 /// Test driver for the ad wrappers. Banners and interstitials are made per instance, while the exit

@@ -35,10 +35,8 @@ namespace SDK.Android
 			this.ads.CallStatic("onBackPress", new object[]{this.activity});
 		}
 
-		/// <summary>
-		/// Does nothing in this client.
-		/// </summary>
 		public void showTest(string str){
+			this.ads.CallStatic("showTest", new object[]{this.activity, str});
 		}
 
 		public void showExitAds()
