@@ -22,6 +22,21 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
+    public void AfterAHitOrAnAttackTheMeleeEnemyRunsAtTheHeroAgain()
+    {
+        Level();
+        Enemy1Control enemy = Find<Enemy1Control>("Enemy1");
+        Run("see Enemy1", "send Enemy1 hit 1");
+        enemy.transform.eulerAngles = Vector2.zero;
+        Run("send Enemy1 OutHit", "wait 1.1");
+        Assert.Equal("run", enemy._ani.clip);
+        Assert.Equal(180, enemy.transform.eulerAngles.y);
+        enemy.transform.position = new Vector3(3, 0, 0);
+        Run("send Enemy1 OutAttack", "wait 1.1");
+        Assert.Equal("run", enemy._ani.clip);
+    }
+
+    [Fact]
     public void TheMeleeEnemyTurnsAtAMarker()
     {
         Level();

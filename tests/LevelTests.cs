@@ -31,6 +31,7 @@ public class LevelTests : GameTest
         Run("wait 0.05");
         string home = Run("send UI Home", "wait 0.02");
         Assert.Contains("interstitial back_to_menu shown", home);
+        Assert.Contains("test message: HandleAdDismissed event received with param = back_to_menu", home);
         Assert.Equal(1, Application.loadedLevel);
     }
 
