@@ -7,8 +7,13 @@ public class AudioControl : MonoBehaviour
 
     void Start()
     {
-        // The object survives scene loads. Any later copy that starts replaces Instance and plays
-        // "menu" again.
+        // The object survives scene loads. A later copy that starts is destroyed, so the first
+        // keeps playing.
+        if (Instance != null)
+        {
+            Destroy(this.gameObject);
+            return;
+        }
         Instance = this;
         DontDestroyOnLoad(this.gameObject);
         OpenSound("menu");

@@ -60,7 +60,7 @@ public class MenuControl : MonoBehaviour
     public void Showvideo()
     {
         // Nothing happens when no ad is ready.
-        if (Advertisement.IsReady())
+        if (Advertisement.IsReady("rewardedVideo"))
         {
             Advertisement.Show("rewardedVideo", new ShowOptions
             {

@@ -28,7 +28,7 @@ public class UIControl : MonoBehaviour
             {
                 if (PlayerPrefs.GetInt("unlocklv" + Application.loadedLevel) == 0)
                 {
-                    if (Advertisement.IsReady())
+                    if (Advertisement.IsReady("rewardedVideo"))
                     {
                         Advertisement.Show("rewardedVideo", new ShowOptions
                         {
@@ -94,7 +94,7 @@ public class UIControl : MonoBehaviour
     /// </summary>
     public void hs()
     {
-        if (Advertisement.IsReady())
+        if (Advertisement.IsReady("rewardedVideo"))
         {
             Advertisement.Show("rewardedVideo", new ShowOptions
             {

@@ -15,7 +15,10 @@ public class MenuTests : GameTest
         Run("wait 0.3");
         Assert.Equal(1, Application.loadedLevel);
         Assert.True(ConstantSdk.sdkControl.isExitAdsLoad());
-        Assert.True(AudioControl.Instance != null);
+        AudioControl audio = AudioControl.Instance;
+        Assert.True(audio != null);
+        Assert.DoesNotContain("sound menu", Run("load splash", "wait 1"));
+        Assert.Same(audio, AudioControl.Instance);
     }
 
     [Fact]

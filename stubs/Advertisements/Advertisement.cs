@@ -28,7 +28,7 @@ namespace UnityEngine.Advertisements
             Console.WriteLine("video ads initialised for " + gameId);
         }
 
-        public static bool IsReady()
+        public static bool IsReady(string placementId)
         {
             return video != null;
         }
