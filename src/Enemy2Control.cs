@@ -84,11 +84,11 @@ public class Enemy2Control : enemyControl
     {
         AudioControl.Instance.OpenSound(nameSoundAttack);
 
-        GameObject dd = Instantiate(dao, PossCallAtttack.position, Quaternion.identity) as GameObject;
-        dd.transform.right = transform.right;
+        GameObject thrownDao = Instantiate(dao, PossCallAtttack.position, Quaternion.identity);
+        thrownDao.transform.right = transform.right;
         // Normalising keeps the speed at 3 along the facing direction whichever way the enemy
         // faces.
-        dd.GetComponent<Rigidbody2D>().velocity = Vector3.Normalize(dd.transform.right) * 3;
+        thrownDao.GetComponent<Rigidbody2D>().velocity = Vector3.Normalize(thrownDao.transform.right) * 3;
     }
 
     public override void hit(float _dame)

@@ -40,13 +40,13 @@ namespace UnityEngine
             return base.GetHashCode();
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject copy = Engine.Copy((GameObject)original);
+            GameObject copy = Engine.Copy(original as GameObject);
             copy.transform.position = position;
             Engine.Print(copy.name + " made");
             Engine.Wake();
-            return copy;
+            return copy as T;
         }
 
         /// <summary>
