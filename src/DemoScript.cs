@@ -29,8 +29,7 @@ public class DemoScript : MonoBehaviour
 		// message.
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			bool a = ConstantSdk.sdkControl.isExitAdsLoad();
-			if (a)
+			if (ConstantSdk.sdkControl.isExitAdsLoad())
 			{
 				ConstantSdk.sdkControl.showExitAds();
 			}

@@ -18,7 +18,7 @@ public class splControl : MonoBehaviour
         ConstantSdk.sdkControl.setDefaultAds("default", "admob", "ca-app-pub-0000000000000000/0000000000", 1, 1, 0, 0, 0, 0);
         ConstantSdk.sdkControl.setDefaultAds("default_banner", "admob", "ca-app-pub-0000000000000000/0000000000", 1, 1, 0, 0, 0, 0);
 
-        ConstantSdk.sdkControl.onFinish += new System.EventHandler<System.EventArgs>(HandleOnFinish);
+        ConstantSdk.sdkControl.onFinish += HandleOnFinish;
         ConstantSdk.sdkControl.startSDK();
         interAdControl = new InterstitialAdControl();
 
