@@ -19,7 +19,7 @@ public class PlayerControl : MonoBehaviour
     public float directioonMove;
     public float hp;
     private bool isMoveLeft;
-    private bool isMoveRigt;
+    private bool isMoveRight;
     private bool isJump;
     private bool isMove;
     private bool isAttack;
@@ -105,7 +105,7 @@ public class PlayerControl : MonoBehaviour
         isAttack = false;
         isJump = false;
         isMoveLeft = false;
-        isMoveRigt = false;
+        isMoveRight = false;
         countAttack = 0;
         // 10 is the full health that hit divides by to get the bar fraction.
         hp = 10;
@@ -216,7 +216,7 @@ public class PlayerControl : MonoBehaviour
                     playerState = PlayerState.run;
                     _ani.Play("player_jump_down", 0, 0);
                 }
-                else if (isMoveRigt)
+                else if (isMoveRight)
                 {
                     playerState = PlayerState.run;
                     _ani.Play("player_jump_down", 0, 0);
@@ -234,7 +234,7 @@ public class PlayerControl : MonoBehaviour
                 {
                     OnMoveLeft();
                 }
-                else if (isMoveRigt)
+                else if (isMoveRight)
                 {
                     OnMoveRight();
                 }
@@ -296,7 +296,7 @@ public class PlayerControl : MonoBehaviour
             {
                 OnMoveLeft();
             }
-            else if (isMoveRigt)
+            else if (isMoveRight)
             {
                 OnMoveRight();
             }
@@ -350,7 +350,7 @@ public class PlayerControl : MonoBehaviour
     {
         if (playerState != PlayerState.die)
         {
-            isMoveRigt = true;
+            isMoveRight = true;
             if (!isMove)
             {
                 if (PosGround < transform.position.x)
@@ -384,7 +384,7 @@ public class PlayerControl : MonoBehaviour
             isMoveLeft = false;
             if (playerState == PlayerState.run)
             {
-                if (isMoveRigt)
+                if (isMoveRight)
                 {
                     OnMoveRight();
                 }
@@ -400,7 +400,7 @@ public class PlayerControl : MonoBehaviour
     {
         if (playerState != PlayerState.die)
         {
-            isMoveRigt = false;
+            isMoveRight = false;
             if (playerState == PlayerState.run)
             {
                 if (isMoveLeft)
@@ -451,7 +451,7 @@ public class PlayerControl : MonoBehaviour
                         {
                             OnMoveLeft();
                         }
-                        else if (isMoveRigt)
+                        else if (isMoveRight)
                         {
                             OnMoveRight();
                         }
@@ -473,7 +473,7 @@ public class PlayerControl : MonoBehaviour
                             {
                                 OnMoveLeft();
                             }
-                            else if (isMoveRigt)
+                            else if (isMoveRight)
                             {
                                 OnMoveRight();
                             }
